@@ -1,0 +1,26 @@
+using System;
+
+namespace SYTEVIO.ApiModels
+{
+    /// <summary>
+    /// A leave request; Days is a decimal, so part days can be held.
+    /// </summary>
+    public class ApiLeave
+    {
+        private DateTime _StartTime;
+        public DateTime StartTime { set => _StartTime = value; }
+        private DateTime _EndTime;
+        public DateTime EndTime { set => _EndTime = value; }
+        private bool _AllDay;
+        /// <summary>
+        /// Stored as given; nothing here checks it against the start and end times.
+        /// </summary>
+        public bool AllDay { set => _AllDay = value; }
+        private string _Reason;
+        public string Reason { set => _Reason = value; }
+        private decimal _Days;
+        public decimal Days { set => _Days = value; }
+        private bool _Accepted;
+        public bool Accepted { set => _Accepted = value; }
+    }
+    }

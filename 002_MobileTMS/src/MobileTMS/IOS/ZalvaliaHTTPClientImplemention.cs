@@ -1,0 +1,9 @@
+namespace MobileTMS.iOS
+{
+    public class ZalvaliaHTTPClientImplemention : MobileTMS.Api.IZalvaliaHTTPClient
+    {
+        public ZalvaliaHTTPClientImplemention()
+        {
+        }
+    }
+}

@@ -1,0 +1,105 @@
+namespace MobileTMS.Pages.Coldstore
+{
+	using System;
+	using Xamarin.Forms;
+	using Xamarin.Forms.Xaml;
+	
+	
+	[global::Xamarin.Forms.Xaml.XamlFilePathAttribute("/Users/jdoe/Projects/Zalvalia BV/zalvalia-tms/Zalvalia.Mobile/Zalvalia.Mo" +
+			"bile/Pages/Coldstore/ColdstoreMainPage.xaml")]
+	public class ColdstoreMainPage : global::Xamarin.Forms.ContentPage
+	{
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public ColdstoreMainPage()
+		{
+			// The XAML must be loaded before the runtime setup step runs, so that anything that
+			// step touches already exists.
+			this.InitializeComponent();
+			this.__InitComponentRuntime();
+		}
+		
+		#pragma warning disable 1591, 0612, 0618
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		protected override void OnAppearing()
+		{
+			// The base call keeps Xamarin.Forms' own appearing handling and raises the page's
+			// Appearing event.
+			base.OnAppearing();
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void back_Clicked(object sender, global::System.EventArgs e)
+		{
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void logoff_Clicked(object sender, global::System.EventArgs e)
+		{
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void photo_Clicked(object sender, global::System.EventArgs e)
+		{
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void photobarcode_Clicked(object sender, global::System.EventArgs e)
+		{
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void showCamera(string reference)
+		{
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void ssccInfo_Clicked(object sender, global::System.EventArgs e)
+		{
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+		private void InitializeComponent()
+		{
+			global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(global::MobileTMS.Pages.Coldstore.ColdstoreMainPage));
+		}
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void OnBackRequested(object sender, global::System.EventArgs e)
+		{
+			// Sends the back request to the same handler as the back button, so both paths behave
+			// the same.
+			this.back_Clicked(sender, e);
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void OnLogoffRequested(global::Xamarin.Forms.Button sender2, global::System.EventArgs e2)
+		{
+			// The sender is typed as Button here but is passed on as object, so logoff_Clicked
+			// accepts any sender.
+			this.logoff_Clicked(sender2, e2);
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void OnBarcodeScanned(global::ZXing.Result result)
+		{
+			// Only the scanned text is passed on as the reference. The format and other data in
+			// the result are dropped. A null result throws here before showCamera runs.
+			this.showCamera(result.Text);
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void OnPhotoRequested(object sender2, global::System.EventArgs e2)
+		{
+			// Sends the photo request through the same handler as the photo button.
+			this.photo_Clicked(sender2, e2);
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void __InitComponentRuntime()
+		{
+		}
+		
+		#pragma warning restore 1591, 0612, 0618
+	}
+}

@@ -1,0 +1,80 @@
+namespace MobileTMS.Pages.Coldstore
+{
+	using System;
+	using SupplyVision.ApiModels;
+	using Xamarin.Forms;
+	using Xamarin.Forms.Xaml;
+	
+	
+	[global::Xamarin.Forms.Xaml.XamlFilePathAttribute("/Users/jdoe/Projects/Zalvalia BV/zalvalia-tms/Zalvalia.Mobile/Zalvalia.Mobile" +
+			"/Pages/Coldstore/ColdstorePhotoPage.xaml")]
+	public class ColdstorePhotoPage : global::Xamarin.Forms.ContentPage
+	{
+		/// <summary>
+		/// Write-only. There is no getter, so callers can set the ticket but cannot read it back
+		/// through this property.
+		/// </summary>
+		public ApiTicketSmall ApiTicketSmall
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public ColdstorePhotoPage()
+		{
+			// Loading the XAML comes first because the runtime setup step may rely on named
+			// elements it creates.
+			this.InitializeComponent();
+			this.__InitComponentRuntime();
+		}
+		
+		#pragma warning disable 1591, 0612, 0618
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		protected override void OnAppearing()
+		{
+			// Calls the base so the Appearing event is still raised for anyone subscribed.
+			base.OnAppearing();
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void photo_Clicked(object sender, global::System.EventArgs e)
+		{
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void send_Clicked(object sender, global::System.EventArgs e)
+		{
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void showCamera()
+		{
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void SendPhoto()
+		{
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void backButton_Pressed(object sender, global::System.EventArgs e)
+		{
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+		private void InitializeComponent()
+		{
+			global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(global::MobileTMS.Pages.Coldstore.ColdstorePhotoPage));
+		}
+		
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void __InitComponentRuntime()
+		{
+		}
+		#pragma warning restore 1591, 0612, 0618
+	}
+}

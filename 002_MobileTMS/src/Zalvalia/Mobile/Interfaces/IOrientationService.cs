@@ -1,0 +1,11 @@
+namespace Zalvalia.Mobile.Interfaces
+{
+    /// <summary>
+    /// Forces the screen into landscape or portrait from shared code.
+    /// </summary>
+    public interface IOrientationService
+    {
+        void Landscape();
+        void Portrait();
+    }
+}
