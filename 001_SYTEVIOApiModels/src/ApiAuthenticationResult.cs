@@ -1,13 +1,12 @@
 namespace SYTEVIO.ApiModels
 {
     /// <summary>
-    /// Only setters are exposed, so the token and name can be assigned here but not read back
-    /// through this type.
+    /// The token can be read back; the name can only be assigned.
     /// </summary>
     public class ApiAuthenticationResult
     {
         private string _Token;
-        public string Token { set => _Token = value; }
+        public string Token { get => _Token; set => _Token = value; }
         private string _Name;
         public string Name { set => _Name = value; }
     }

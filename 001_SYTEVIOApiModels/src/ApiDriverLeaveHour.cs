@@ -18,5 +18,13 @@ namespace SYTEVIO.ApiModels
         private decimal _AvailableDays;
 
         public decimal AvailableDays { set => _AvailableDays = value; }
+        private string _Period;
+        public string Period { get => _Period; set => _Period = value; }
+        private decimal _HoursWorked;
+        public decimal HoursWorked { get => _HoursWorked; set => _HoursWorked = value; }
+        private bool _Birthday;
+        public bool Birthday { get => _Birthday; set => _Birthday = value; }
+        private string _Type;
+        public string Type { get => _Type; set => _Type = value; }
         }
     }

@@ -4,19 +4,18 @@ using System.Collections.Generic;
 namespace SYTEVIO.ApiModels
 {
     /// <summary>
-    /// A ride with its stops; most values are write-only, and only the derived name and cities can
-    /// be read.
+    /// A ride with its stops; the values the app shows can be read, the others are write-only.
     /// </summary>
     public class ApiRide
     {
         private int _Id;
-        public int Id { set => _Id = value; }
+        public int Id { get => _Id; set => _Id = value; }
         private bool _IsDone;
         public bool IsDone { set => _IsDone = value; }
         private string _CarLicense;
         public string CarLicense { set => _CarLicense = value; }
         private string _Number;
-        public string Number { set => _Number = value; }
+        public string Number { get => _Number; set => _Number = value; }
         private string _Cities;
         public string Cities { set => _Cities = value; }
 
@@ -70,6 +69,31 @@ namespace SYTEVIO.ApiModels
 
         private List<ApiRideAction> _Actions;
 
-        public List<ApiRideAction> Actions { set => _Actions = value; }
+        public List<ApiRideAction> Actions { get => _Actions; set => _Actions = value; }
+
+        private ApiCustomer _Customer;
+        public ApiCustomer Customer { get => _Customer; set => _Customer = value; }
+        private ApiLocation _StartLocation;
+        public ApiLocation StartLocation { get => _StartLocation; set => _StartLocation = value; }
+        private ApiLocation _EndLocation;
+        public ApiLocation EndLocation { get => _EndLocation; set => _EndLocation = value; }
+        private ApiStage _Stage;
+        public ApiStage Stage { get => _Stage; set => _Stage = value; }
+        private ApiRoute _Route;
+        public ApiRoute Route { get => _Route; set => _Route = value; }
+        private RideSource _Source;
+        public RideSource Source { get => _Source; set => _Source = value; }
+        private bool _ActionCully;
+        public bool ActionCully { get => _ActionCully; set => _ActionCully = value; }
+        private string _Subject;
+        public string Subject { get => _Subject; set => _Subject = value; }
+        private string _Date_Comment;
+        public string Date_Comment { get => _Date_Comment; set => _Date_Comment = value; }
+        private DateTime _ExpectedDepature;
+        public DateTime ExpectedDepature { get => _ExpectedDepature; set => _ExpectedDepature = value; }
+        private TimeSpan _ExpectedDuration;
+        public TimeSpan ExpectedDuration { get => _ExpectedDuration; set => _ExpectedDuration = value; }
+        private string _RideDetailName;
+        public string RideDetailName { get => _RideDetailName; set => _RideDetailName = value; }
     }
     }

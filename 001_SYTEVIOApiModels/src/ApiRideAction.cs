@@ -4,12 +4,12 @@ using System.Collections.Generic;
 namespace SYTEVIO.ApiModels
 {
     /// <summary>
-    /// One stop of a ride with its cargo lines; all properties are write-only.
+    /// One stop of a ride with its cargo lines; only the id and the type can be read.
     /// </summary>
     public class ApiRideAction
     {
         private int _Id;
-        public int Id { set => _Id = value; }
+        public int Id { get => _Id; set => _Id = value; }
         private string _ActionType;
         public string ActionType { set => _ActionType = value; }
         private DateTime _LoadDate;
@@ -44,6 +44,8 @@ namespace SYTEVIO.ApiModels
         private List<ApiRideActionLine> _Lines;
 
         public List<ApiRideActionLine> Lines { set => _Lines = value; }
+        private ApiStageType _Type;
+        public ApiStageType Type { get => _Type; set => _Type = value; }
         
     }
     }

@@ -1,5 +1,5 @@
-using SupplyVision.ApiModels;
-using MobileTMS.Api;
+using SYTEVIO.ApiModels;
+using MobileTMS.Api.Logistics;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;

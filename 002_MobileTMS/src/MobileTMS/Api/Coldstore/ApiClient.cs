@@ -68,7 +68,7 @@ namespace MobileTMS.Api.Coldstore
     {
         public static string ServerAddress
         {
-            get => "http://10.1.1.13:441/";
+            get => Environment.GetEnvironmentVariable("MOBILETMS_SERVER") ?? "http://10.1.1.13:441/";
 
         }
 

@@ -4,7 +4,6 @@ using System;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net.Http.Formatting;
-using PCLStorage;
 
 namespace MobileTMS.Api.Logistics
 {
@@ -70,7 +69,7 @@ namespace MobileTMS.Api.Logistics
     {
         public static string ServerAddress
         {
-            get => "http://203.0.113.10:443/";
+            get => Environment.GetEnvironmentVariable("MOBILETMS_SERVER") ?? "http://203.0.113.10:443/";
         }
 
         public static string Version

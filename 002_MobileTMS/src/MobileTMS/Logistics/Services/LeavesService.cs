@@ -1,4 +1,3 @@
-using MobileTMS.Logistics.Interfaces;
 using MobileTMS.Api.Logistics;
 using SYTEVIO.ApiModels;
 using System;

@@ -1,7 +1,7 @@
 namespace MobileTMS.Pages.Coldstore
 {
 	using System;
-	using SupplyVision.ApiModels;
+	using SYTEVIO.ApiModels;
 	using Xamarin.Forms;
 	using Xamarin.Forms.Xaml;
 	

@@ -1,5 +1,5 @@
-using MobileTMS.Api;
-using SupplyVision.ApiModels;
+using MobileTMS.Api.Coldstore;
+using SYTEVIO.ApiModels;
 using System;
 using System.Net.Http;
 using System.Net.Http.Headers;

@@ -19,8 +19,8 @@ namespace MobileTMS.Views.Logistics
 		{
 			set
 			{
-				startDate.Text = value.StartDate.ToShortDateString();
-				endDate.Text = value.EndDate.ToShortDateString();
+				startDate.Text = value.StartTime.ToShortDateString();
+				endDate.Text = value.EndTime.ToShortDateString();
 			}
 		}
 	}

@@ -1,6 +1,6 @@
 using Acr.UserDialogs;
 using Plugin.Media;
-using SupplyVision.ApiModels;
+using SYTEVIO.ApiModels;
 using System;
 using Zalvalia.Mobile.Model;
 using Zalvalia.Mobile.Util;

@@ -1,5 +1,5 @@
 using System;
-using SupplyVision.ApiModels;
+using SYTEVIO.ApiModels;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Xamarin.Forms;

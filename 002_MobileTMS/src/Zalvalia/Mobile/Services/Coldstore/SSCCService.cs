@@ -2,7 +2,7 @@ using System;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using SupplyVision.ApiModels;
+using SYTEVIO.ApiModels;
 using MobileTMS.Api.Coldstore;
 
 namespace Zalvalia.Mobile.Services.Coldstore
