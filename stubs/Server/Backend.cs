@@ -86,6 +86,9 @@ namespace MobileTMS.Server
             logistics.MapGet("LeaveCodes", () => WithSession(user => user["Leaves"]));
             logistics.MapGet("LeaveInfo", () => WithSession(user =>
             {
+                // A driver without leave entitlement (no MaxLeaveDays) has no leave info.
+                if (user["MaxLeaveDays"] == null)
+                    return null;
                 var used = user["Leaves"].AsArray().Where(l => ((DateTime)l["StartTime"]).Year == DateTime.Today.Year).Sum(l => (decimal)l["Days"]);
                 var remaining = (decimal)user["MaxLeaveDays"] - used;
                 return new JsonObject

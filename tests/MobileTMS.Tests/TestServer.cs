@@ -9,7 +9,8 @@ using Xunit;
 namespace MobileTMS.Tests
 {
     /// <summary>
-    /// Starts the server stand-in on a free loopback port before any test, and points the app's settings at it.
+    /// Starts the server stand-in on a free loopback port before any test, points the app's settings at it and
+    /// keeps the app's data (its local database) in a temporary folder.
     /// </summary>
     static class TestServer
     {
@@ -23,6 +24,7 @@ namespace MobileTMS.Tests
             var url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
             listener.Stop();
             Environment.SetEnvironmentVariable("MOBILETMS_SERVER", url);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory("MobileTMS").FullName);
             Backend = Backend.Start(url);
         }
     }

@@ -17,6 +17,7 @@ namespace MobileTMS.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				this.FindByName<Label>("title").Text = value;
 			}
 		}
 		

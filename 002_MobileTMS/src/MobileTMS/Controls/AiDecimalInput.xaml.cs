@@ -13,6 +13,7 @@ namespace MobileTMS.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				this.FindByName<Label>("title").Text = value;
 			}
 		}
 		
@@ -25,6 +26,7 @@ namespace MobileTMS.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				this.FindByName<Entry>("value").Text = value;
 			}
 		}
 		

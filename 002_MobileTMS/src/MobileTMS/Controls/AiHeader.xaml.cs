@@ -17,6 +17,7 @@ namespace MobileTMS.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				this.FindByName<Label>("title").Text = value;
 			}
 		}
 		
@@ -28,6 +29,7 @@ namespace MobileTMS.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				this.FindByName<Label>("sync").IsVisible = value;
 			}
 		}
 		
@@ -36,6 +38,7 @@ namespace MobileTMS.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				this.FindByName<StackLayout>("background").BackgroundColor = value;
 			}
 		}
 		
@@ -63,11 +66,18 @@ namespace MobileTMS.Controls
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnSyncTapped(object s, global::System.EventArgs e)
 		{
+			// The hosting page loads again, as when it appears.
+			Element page = this;
+			while (!(page is Page))
+				page = page.Parent;
+			((IPageController)page).SendDisappearing();
+			((IPageController)page).SendAppearing();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnLogoutTapped(object s, global::System.EventArgs e)
 		{
+			((Zalvalia.Mobile.App)Application.Current).SetLoginPage();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

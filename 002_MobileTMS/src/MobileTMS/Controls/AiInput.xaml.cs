@@ -15,6 +15,7 @@ namespace MobileTMS.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				this.FindByName<Label>("title").Text = value;
 			}
 		}
 		
@@ -23,6 +24,7 @@ namespace MobileTMS.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				this.FindByName<Entry>("input").Text = value;
 			}
 		}
 		
@@ -31,6 +33,7 @@ namespace MobileTMS.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				this.FindByName<Entry>("input").IsEnabled = value;
 			}
 		}
 		
@@ -43,6 +46,10 @@ namespace MobileTMS.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				// With items to pick from, the picker takes the place of the text entry.
+				this.FindByName<Picker>("picker").ItemsSource = value;
+				this.FindByName<Picker>("picker").IsVisible = true;
+				this.FindByName<Entry>("input").IsVisible = false;
 			}
 		}
 		
@@ -54,9 +61,12 @@ namespace MobileTMS.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				this.FindByName<Picker>("picker").SelectedIndex = value;
 			}
 		}
 		
+		private Action<string> edited;
+
 		/// <summary>
 		/// Callback that receives the edited text. It can only be assigned, not combined with other
 		/// handlers the way an event can.
@@ -66,6 +76,7 @@ namespace MobileTMS.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				edited = value;
 			}
 		}
 		
@@ -93,6 +104,7 @@ namespace MobileTMS.Controls
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnInputCompleted(object sender, global::System.EventArgs e)
 		{
+			edited?.Invoke(this.FindByName<Entry>("input").Text);
 		}
 		
 		/// <summary>
@@ -102,11 +114,13 @@ namespace MobileTMS.Controls
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnInputUnfocused(object sender, global::Xamarin.Forms.FocusEventArgs e)
 		{
+			edited?.Invoke(this.FindByName<Entry>("input").Text);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnPickerChanged(object sender, global::System.EventArgs e)
 		{
+			edited?.Invoke((string)this.FindByName<Picker>("picker").SelectedItem);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -4,6 +4,10 @@ namespace MobileTMS.Interfaces
     {
         public bool Success
         {
+            get
+            {
+                return _Success;
+            }
             set
             {
                 _Success = value;
@@ -12,6 +16,10 @@ namespace MobileTMS.Interfaces
 
         public bool IsLandscape
         {
+            get
+            {
+                return _IsLandscape;
+            }
             set
             {
                 _IsLandscape = value;

@@ -49,6 +49,13 @@ namespace MobileTMS.Api.Coldstore
             }
         }
 
+        public static void Disconnect()
+        {
+            client?.Dispose();
+            uploadclient?.Dispose();
+            client = uploadclient = null;
+        }
+
         static int _Branch_Id;
 
 

@@ -50,6 +50,13 @@ namespace MobileTMS.Api.Logistics
             }
         }
 
+        public static void Disconnect()
+        {
+            client?.Dispose();
+            uploadclient?.Dispose();
+            client = uploadclient = null;
+        }
+
         static int _Branch_Id;
 
 

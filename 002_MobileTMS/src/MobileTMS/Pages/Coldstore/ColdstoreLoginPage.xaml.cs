@@ -1,8 +1,10 @@
 using Acr.UserDialogs;
 using SYTEVIO.ApiModels;
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using Zalvalia.Mobile;
 
 namespace MobileTMS.Pages.Coldstore
 {
@@ -16,6 +18,9 @@ namespace MobileTMS.Pages.Coldstore
 
         protected override void OnAppearing()
         {
+            // The users who logged in on this device
+            userPicker.ItemsSource = App.Database.GetUsers().Select(user => user.Username).ToList();
+
             // Don't forget to keep the base functionality.
             base.OnAppearing();
         }

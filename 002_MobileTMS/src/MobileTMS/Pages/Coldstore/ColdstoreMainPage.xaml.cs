@@ -1,8 +1,17 @@
 namespace MobileTMS.Pages.Coldstore
 {
 	using System;
+	using System.IO;
+	using Acr.UserDialogs;
+	using Plugin.Media;
+	using Plugin.Media.Abstractions;
+	using SYTEVIO.Api;
 	using Xamarin.Forms;
 	using Xamarin.Forms.Xaml;
+	using Zalvalia.Mobile.Controls;
+	using Zalvalia.Mobile.Pages.Coldstore;
+	using Zalvalia.Mobile.Services.Coldstore;
+	using ZXing.Net.Mobile.Forms;
 	
 	
 	[global::Xamarin.Forms.Xaml.XamlFilePathAttribute("/Users/jdoe/Projects/Zalvalia BV/zalvalia-tms/Zalvalia.Mobile/Zalvalia.Mo" +
@@ -30,31 +39,46 @@ namespace MobileTMS.Pages.Coldstore
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void back_Clicked(object sender, global::System.EventArgs e)
 		{
+			this.Navigation.PopAsync();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void logoff_Clicked(object sender, global::System.EventArgs e)
 		{
+			((Zalvalia.Mobile.App)Application.Current).SetLoginPage();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void photo_Clicked(object sender, global::System.EventArgs e)
 		{
+			this.showCamera(this.FindByName<Entry>("reference").Text);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void photobarcode_Clicked(object sender, global::System.EventArgs e)
 		{
+			this.FindByName<Grid>("scanner").IsVisible = true;
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void showCamera(string reference)
+		private async void showCamera(string reference)
 		{
+			// The photo of the case goes to the server under the case's SSCC.
+			MediaFile photo = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions { Directory = "Coldstore" });
+			bool sent = await new ArticleService().PostImageInbound(File.ReadAllBytes(photo.Path), reference);
+			await UserDialogs.Instance.AlertAsync(I18N.Translate(sent ? "photoSent" : "photoFailed"), I18N.Translate("photoTitle"), "OK");
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void ssccInfo_Clicked(object sender, global::System.EventArgs e)
+		private async void ssccInfo_Clicked(object sender, global::System.EventArgs e)
 		{
+			var unit = await new SSCCService().GetLocationUnit(this.FindByName<Entry>("reference").Text);
+			if (unit == null)
+			{
+				await UserDialogs.Instance.AlertAsync(I18N.Translate("unknownSscc"), "SSCC", "OK");
+				return;
+			}
+			await this.Navigation.PushAsync(new SSCCPage { SelectedItem = unit });
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -98,6 +122,8 @@ namespace MobileTMS.Pages.Coldstore
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void __InitComponentRuntime()
 		{
+			// The overlay's flash button switches the scanner's torch.
+			this.FindByName<AIQROverlay>("overlay").FlashClicked += (sender, e) => this.FindByName<ZXingScannerView>("scannerView").ToggleTorch();
 		}
 		
 		#pragma warning restore 1591, 0612, 0618

@@ -1,6 +1,12 @@
 namespace MobileTMS.Pages.Coldstore
 {
 	using System;
+	using System.IO;
+	using Acr.UserDialogs;
+	using MobileTMS.Services;
+	using Plugin.Media;
+	using Plugin.Media.Abstractions;
+	using SYTEVIO.Api;
 	using SYTEVIO.ApiModels;
 	using Xamarin.Forms;
 	using Xamarin.Forms.Xaml;
@@ -10,6 +16,9 @@ namespace MobileTMS.Pages.Coldstore
 			"/Pages/Coldstore/ColdstorePhotoPage.xaml")]
 	public class ColdstorePhotoPage : global::Xamarin.Forms.ContentPage
 	{
+		private ApiTicketSmall ticket;
+		private string photoPath;
+
 		/// <summary>
 		/// Write-only. There is no getter, so callers can set the ticket but cannot read it back
 		/// through this property.
@@ -19,6 +28,8 @@ namespace MobileTMS.Pages.Coldstore
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				ticket = value;
+				BindingContext = value;
 			}
 		}
 		
@@ -42,26 +53,37 @@ namespace MobileTMS.Pages.Coldstore
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void photo_Clicked(object sender, global::System.EventArgs e)
 		{
+			this.showCamera();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void send_Clicked(object sender, global::System.EventArgs e)
 		{
+			this.SendPhoto();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void showCamera()
+		private async void showCamera()
 		{
+			MediaFile photo = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions { Directory = "Tickets" });
+			photoPath = photo.Path;
+			this.FindByName<Image>("preview").Source = ImageSource.FromFile(photoPath);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void SendPhoto()
+		private async void SendPhoto()
 		{
+			// Nothing is sent before a photo is taken.
+			if (photoPath == null)
+				return;
+			bool sent = await TicketService.UploadSignature(File.ReadAllBytes(photoPath), ticket.Id);
+			await UserDialogs.Instance.AlertAsync(I18N.Translate(sent ? "photoSent" : "photoFailed"), I18N.Translate("photoTitle"), "OK");
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void backButton_Pressed(object sender, global::System.EventArgs e)
 		{
+			this.Navigation.PopModalAsync();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

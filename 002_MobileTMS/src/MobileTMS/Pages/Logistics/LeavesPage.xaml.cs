@@ -74,7 +74,7 @@ namespace MobileTMS.Pages.Logistics
 
         private async void back_Clicked(object sender, EventArgs e)
         {
-			await Navigation.PopToRootAsync();
+			await Navigation.PopModalAsync();
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace MobileTMS.Pages.Logistics
         /// </summary>
         private async void new_Clicked(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new NewLeavePage());
+            await Navigation.PushModalAsync(new NewLeaveRequestPage());
         }
     }
 }

@@ -29,7 +29,7 @@ namespace MobileTMS.Pages.Logistics
                 {
 					Device.BeginInvokeOnMainThread(async () =>
 					{
-						await Navigation.PushAsync(new OverviewPage());
+						await Navigation.PushAsync(new LogisticsMainPage());
 					});
                 }
                 else

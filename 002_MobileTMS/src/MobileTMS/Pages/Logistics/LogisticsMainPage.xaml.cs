@@ -1,9 +1,13 @@
 using SYTEVIO.ApiModels;
 using System;
+using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using MobileTMS.Pages.Coldstore;
+using MobileTMS.Services;
+using Zalvalia.Mobile;
 
 namespace MobileTMS.Pages.Logistics
 {
@@ -69,7 +73,7 @@ namespace MobileTMS.Pages.Logistics
 
         private void back_Clicked(object sender, EventArgs e)
         {
-            Navigation.PopModalAsync();
+            Navigation.PopAsync();
         }
 
         private void rides_Clicked(object sender, EventArgs e)
@@ -79,7 +83,7 @@ namespace MobileTMS.Pages.Logistics
 
         private void leaves_Clicked(object sender, EventArgs e)
         {
-            Navigation.PushModalAsync(new LeaveRequestsPage());
+            Navigation.PushModalAsync(new LeavesPage());
         }
 
         /// <summary>
@@ -91,9 +95,14 @@ namespace MobileTMS.Pages.Logistics
             Navigation.PushAsync(new LoginPage());
         }
 
-        private void photo_Clicked(object sender, EventArgs e)
+        /// <summary>
+        /// Opens the photo page for the first ticket of the user's ride.
+        /// </summary>
+        private async void photo_Clicked(object sender, EventArgs e)
         {
-            this.Navigation.PushModalAsync(new MarketingPage());
+            User user = App.Database.GetUser();
+            var tickets = await TicketService.GetTickets((int)user.RideId);
+            await this.Navigation.PushModalAsync(new ColdstorePhotoPage { ApiTicketSmall = tickets.FirstOrDefault() });
         }
     }
 }

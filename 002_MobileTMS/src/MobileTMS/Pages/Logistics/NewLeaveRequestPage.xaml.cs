@@ -5,6 +5,7 @@ using System.Net.Http.Headers;
 using System.Text;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using Zalvalia.Mobile;
 
 namespace MobileTMS.Pages.Logistics
 {

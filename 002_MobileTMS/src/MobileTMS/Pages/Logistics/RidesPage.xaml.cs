@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using Zalvalia.Mobile;
 
 namespace MobileTMS.Pages.Logistics
 {
@@ -53,7 +54,7 @@ namespace MobileTMS.Pages.Logistics
 
                 // Show an Alert if the user does not have a ride or that ride is corrupt
                 UserDialogs.Instance.Alert("Voor vandaag heeft u geen rondjes. Dit aan uw leidinggevende gemeld. Mocht dit een vergissing zijn probeer het opnieuw of meld het aan u leidinggevende.", title: "Geen rondjes voor vandaag", okText: "OK");
-                Navigation.PopAsync();
+                Navigation.PopModalAsync();
                 return;
             }
 
@@ -78,10 +79,11 @@ namespace MobileTMS.Pages.Logistics
                 }
             };
 
-            // Calculate and add all the next tours
+            // Calculate and add all the next tours, each on the scheduled day after the one before
+            DateTime tourDate = tr.ExpectedDeparture;
             for (int i = 0; i != 3; ++i)
             {
-                DateTime tourDate = APIHelper.GetNextDayAppearance(apiDayOfWeeks, tr.ExpectedDeparture);
+                tourDate = APIHelper.GetNextDayAppearance(apiDayOfWeeks, tourDate);
 
                 foreach (var item in tourDetails)
                 {

@@ -14,6 +14,16 @@ namespace MobileTMS.Views.Logistics
 		}
 
 		/// <summary>
+		/// In a list, the row is the binding context.
+		/// </summary>
+		protected override void OnBindingContextChanged()
+		{
+			base.OnBindingContextChanged();
+			if (BindingContext is ApiDriverLeaveHour hour)
+				Leave = hour;
+		}
+
+		/// <summary>
 		/// Write-only; shows one period's worked hours, a birthday marker and the leave type.
 		/// </summary>
 		public ApiDriverLeaveHour Leave

@@ -3,7 +3,6 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using SYTEVIO.ApiModels;
-using Supply.MobileApp.ViewModels;
 
 namespace MobileTMS.Views.Logistics
 {

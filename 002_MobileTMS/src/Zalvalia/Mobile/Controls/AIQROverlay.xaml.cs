@@ -9,19 +9,24 @@ namespace Zalvalia.Mobile.Controls
 			"bile/Controls/AIQROverlay.xaml")]
 	public class AIQROverlay : global::Xamarin.Forms.ContentView
 	{
+		private System.EventHandler backClicked;
+		private System.EventHandler flashClicked;
+
 		/// <summary>
-		/// Custom add and remove accessors decide where subscribers are stored. Nothing in this
-		/// class raises the event by itself.
+		/// Custom add and remove accessors decide where subscribers are stored. Only the back
+		/// button raises the event.
 		/// </summary>
 		public event System.EventHandler BackClicked
 		{
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			add
 			{
+				backClicked += value;
 			}
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			remove
 			{
+				backClicked -= value;
 			}
 		}
 		
@@ -34,10 +39,12 @@ namespace Zalvalia.Mobile.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			add
 			{
+				flashClicked += value;
 			}
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			remove
 			{
+				flashClicked -= value;
 			}
 		}
 		
@@ -57,6 +64,7 @@ namespace Zalvalia.Mobile.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				this.FindByName<Label>("topText").Text = value;
 			}
 		}
 		
@@ -65,6 +73,7 @@ namespace Zalvalia.Mobile.Controls
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				this.FindByName<Label>("bottomText").Text = value;
 			}
 		}
 
@@ -75,11 +84,13 @@ namespace Zalvalia.Mobile.Controls
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void backButton_Clicked(object sender, global::System.EventArgs e)
 		{
+			backClicked?.Invoke(this, e);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void flashButton_Clicked(object sender, global::System.EventArgs e)
 		{
+			flashClicked?.Invoke(this, e);
 		}
 		
 		#pragma warning disable 1591, 0612, 0618

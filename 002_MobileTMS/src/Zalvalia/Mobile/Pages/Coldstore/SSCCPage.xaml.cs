@@ -2,14 +2,15 @@ using Acr.UserDialogs;
 using Plugin.Media;
 using SYTEVIO.ApiModels;
 using System;
+using System.IO;
+using System.Linq;
+using Plugin.Media.Abstractions;
 using Zalvalia.Mobile.Model;
+using Zalvalia.Mobile.Services.Coldstore;
 using Zalvalia.Mobile.Util;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static Zalvalia.Mobile.AppThemeConstants;
 using static Zalvalia.Mobile.Api.ApiClient;
-using static Zalvalia.Mobile.AppServiceLocator;
-using Zalvalia.Mobile.Application;
 
 namespace Zalvalia.Mobile.Pages.Coldstore
 {
@@ -80,6 +81,11 @@ namespace Zalvalia.Mobile.Pages.Coldstore
 
         bool addImage = false;
 
+        /// <summary>
+        /// The loading dialog while the article rows load.
+        /// </summary>
+        private IDisposable BusyTableItems;
+
         protected override async void OnAppearing()
         {
             if (BusyTableItems != null) BusyTableItems.Dispose();
@@ -103,6 +109,55 @@ namespace Zalvalia.Mobile.Pages.Coldstore
             // The overlay closes on every callback, including a null result, so the scanner hides
             // whether or not a barcode was read; only a non-null result is passed on to ScanSSCC.
             if (result != null) ScanSSCC(result.Text); wideSlider.HeightRequest= 0;   zxingOverlay.IsVisible = false;
+        }
+
+        /// <summary>
+        /// Looks the SSCC up and shows that unit; an unknown SSCC leaves the page as it is.
+        /// </summary>
+        private async void ScanSSCC(string sscc)
+        {
+            BusyTableItems = UserDialogs.Instance.Loading(LocalizationHelper.Get("Loading"));
+            var unit = await new SSCCService().GetLocationUnitInfoBySSCC1(sscc);
+            if (unit != null)
+            {
+                selectedItem = unit;
+                BindingContext = new LocationUnitModel(unit);
+            }
+            BusyTableItems.Dispose();
+        }
+
+        /// <summary>
+        /// Takes a photo; with addImage it is sent as a photo of the case shown.
+        /// </summary>
+        private async void OpenCamera()
+        {
+            var photo = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions { Directory = "Coldstore" });
+            if (addImage && BindingContext is LocationUnitModel unit)
+            {
+                bool sent = await new ArticleService().PostImageInbound(File.ReadAllBytes(photo.Path), unit.Sscc);
+                await UserDialogs.Instance.AlertAsync(LocalizationHelper.Get(sent ? "photoSent" : "photoFailed"), LocalizationHelper.Get("photoTitle"), "OK");
+            }
+            addImage = false;
+        }
+
+        /// <summary>
+        /// Lists the unit's articles under the header row, in place of those of an earlier unit.
+        /// </summary>
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+            if (!(BindingContext is LocationUnitModel unit))
+                return;
+            foreach (var cell in TableGrid.Children.Where(child => Grid.GetRow(child) > 0).ToList())
+                TableGrid.Children.Remove(cell);
+            for (int row = 1; row <= unit.Articles.Count; row++)
+            {
+                var article = unit.Articles[row - 1];
+                TableGrid.Children.Add(new Label { Text = article.Article }, 0, row);
+                TableGrid.Children.Add(new Label { Text = article.CheckIn.ToString("dd-MM-yyyy") }, 1, row);
+                TableGrid.Children.Add(new Label { Text = article.CheckOut?.ToString("dd-MM-yyyy") }, 2, row);
+                TableGrid.Children.Add(new Label { Text = article.Location, LineBreakMode = LineBreakMode.TailTruncation, FontSize = 11 }, 3, row);
+            }
         }
 
 

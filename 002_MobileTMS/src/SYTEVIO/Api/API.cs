@@ -1,0 +1,74 @@
+using System;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using MobileTMS;
+using MobileTMS.Api.Logistics;
+using MobileTMS.Logistics.Services;
+using SYTEVIO.ApiModels;
+using Zalvalia.Mobile;
+
+namespace SYTEVIO.Api
+{
+    /// <summary>
+    /// The logistics server calls the pages make; a call that fails or cannot reach the server gives no success.
+    /// </summary>
+    public static class API
+    {
+        /// <summary>
+        /// On success the user, with the password and token, is stored as the current user.
+        /// </summary>
+        public static async Task<ApiResult<ApiAuthenticationResult>> Login(string username, string password)
+        {
+            var result = await Call(() => new SessionService().Authenticate(username, password));
+            if (!result.Success || result.Object?.Token == null)
+                return new ApiResult<ApiAuthenticationResult>();
+
+            User user = App.Database.GetUser(username) ?? new User { Username = username };
+            user.Password = password;
+            user.Access_Token = result.Object.Token;
+            App.Database.SaveUser(user);
+            Settings.Current.Password = password;
+            return result;
+        }
+
+        public static Task<ApiResult<ApiDriverLeaveInfo>> GetLeaveInfo() =>
+            Call(() => ApiClient.Instance.GetAsync("api/MobileLogistics/LeaveInfo"), response => response.Content.ReadAsAsync<ApiDriverLeaveInfo>());
+
+        public static async Task<ApiResult<ApiDriverLeaveHour[]>> GetLeaveInfoHours()
+        {
+            var result = await Call(() => new LeavesService().GetMedicationRegistrations());
+            return new ApiResult<ApiDriverLeaveHour[]> { Success = result.Object != null, Object = result.Object?.ToArray() };
+        }
+
+        public static Task<ApiResult<bool>> PerformActionOnRide(ApiRide ride, ApiRideAction rideAction) =>
+            Call(() => ApiClient.Instance.GetAsync("api/MobileLogistics/PerformAction?rideId=" + ride.Id + "&actionId=" + rideAction.Id), response => response.Content.ReadAsAsync<bool>());
+
+        private static async Task<ApiResult<T>> Call<T>(Func<Task<HttpResponseMessage>> request, Func<HttpResponseMessage, Task<T>> read)
+        {
+            try
+            {
+                var response = await request();
+                if (!response.IsSuccessStatusCode)
+                    return new ApiResult<T>();
+                return new ApiResult<T> { Success = true, Object = await read(response) };
+            }
+            catch (HttpRequestException)
+            {
+                return new ApiResult<T>();
+            }
+        }
+
+        private static async Task<ApiResult<T>> Call<T>(Func<Task<T>> request)
+        {
+            try
+            {
+                return new ApiResult<T> { Success = true, Object = await request() };
+            }
+            catch (HttpRequestException)
+            {
+                return new ApiResult<T>();
+            }
+        }
+    }
+}
