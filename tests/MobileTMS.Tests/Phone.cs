@@ -1,3 +1,5 @@
+using System.Text.RegularExpressions;
+using Xunit;
 using Zalvalia.Mobile.iOS;
 
 namespace MobileTMS.Tests
@@ -31,5 +33,25 @@ namespace MobileTMS.Tests
         public static string Shown(string output) => output.Substring(output.LastIndexOf("== "));
 
         public static string[] Login(string user, string password) => new[] { "tap transport", "type username " + user, "type password " + password, "tap login" };
+
+        /// <summary>
+        /// The names of the pages printed, in order.
+        /// </summary>
+        public static string[] PagesShown(string output) => Regex.Matches(output, "== (\\w+) ==").Select(match => match.Groups[1].Value).ToArray();
+
+        /// <summary>
+        /// The text of the label with that name in the last page printed.
+        /// </summary>
+        public static string Label(string output, string name) => Regex.Matches(Shown(output), "label " + name + " \"(.*)\"").Last().Groups[1].Value;
+
+        /// <summary>
+        /// Waits for what an async handler does off the main thread.
+        /// </summary>
+        public static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+                Thread.Sleep(20);
+            Assert.True(done());
+        }
     }
 }
