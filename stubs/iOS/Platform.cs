@@ -29,6 +29,7 @@ namespace Xamarin.Forms.Platform.iOS
     {
         protected void LoadApplication(Application application)
         {
+            Application.Current = application;
         }
     }
 

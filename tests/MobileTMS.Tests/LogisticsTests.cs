@@ -61,6 +61,16 @@ namespace MobileTMS.Tests
         }
 
         [Fact]
+        public void NextTourDayJoinsTheSchedulesAndSkipsSunday()
+        {
+            var days = new[] { new ApiDayOfWeek { Wednesday = true }, new ApiDayOfWeek { Saturday = true } };
+            Assert.Equal(new DateTime(2026, 12, 16, 7, 30, 0), APIHelper.GetNextDayAppearance(days, new DateTime(2026, 12, 14, 7, 30, 0)));
+            Assert.Equal(new DateTime(2026, 12, 23), APIHelper.GetNextDayAppearance(days, new DateTime(2026, 12, 19)));
+            var weekdays = new[] { new ApiDayOfWeek { Monday = true, Tuesday = true, Wednesday = true, Thursday = true, Friday = true, Saturday = true } };
+            Assert.Equal(new DateTime(2026, 12, 21), APIHelper.GetNextDayAppearance(weekdays, new DateTime(2026, 12, 19)));
+        }
+
+        [Fact]
         public void RideDetailShowsTheTappedTourAndTogglesTheTorch()
         {
             var output = Run([.. Login("piet", "welkom02"), "tap rides", "tap #1", "tap takePhoto", "tap takePhoto"]);

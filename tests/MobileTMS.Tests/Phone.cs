@@ -5,15 +5,16 @@ using Zalvalia.Mobile.iOS;
 namespace MobileTMS.Tests
 {
     /// <summary>
-    /// Starts the app through its Main on the device stand-in, with the given lines as the device's input.
+    /// Starts the app through its Main on the device stand-in, with the given lines as the device's input; an
+    /// Action among them runs when the device comes to read it.
     /// </summary>
     static class Phone
     {
-        public static string Run(params string[] lines)
+        public static string Run(params object[] steps)
         {
             var output = new StringWriter();
             var (input, console) = (Console.In, Console.Out);
-            Console.SetIn(new StringReader(string.Join("\n", lines) + "\n"));
+            Console.SetIn(new Script(steps));
             Console.SetOut(output);
             try
             {
@@ -31,6 +32,19 @@ namespace MobileTMS.Tests
         /// What the device printed last: the page shown at the end, after any dialogs.
         /// </summary>
         public static string Shown(string output) => output.Substring(output.LastIndexOf("== "));
+
+        class Script(object[] steps) : TextReader
+        {
+            readonly Queue<object> steps = new(steps);
+
+            public override string ReadLine()
+            {
+                object step;
+                while (steps.TryDequeue(out step) && step is Action action)
+                    action();
+                return step as string;
+            }
+        }
 
         public static string[] Login(string user, string password) => new[] { "tap transport", "type username " + user, "type password " + password, "tap login" };
 
