@@ -33,7 +33,7 @@ namespace SYTEVIO.Api
         }
 
         public static Task<ApiResult<ApiDriverLeaveInfo>> GetLeaveInfo() =>
-            Call(() => ApiClient.Instance.GetAsync("api/MobileLogistics/LeaveInfo"), response => response.Content.ReadAsAsync<ApiDriverLeaveInfo>());
+            Call(() => Get<ApiDriverLeaveInfo>("api/MobileLogistics/LeaveInfo"));
 
         public static async Task<ApiResult<ApiDriverLeaveHour[]>> GetLeaveInfoHours()
         {
@@ -42,21 +42,15 @@ namespace SYTEVIO.Api
         }
 
         public static Task<ApiResult<bool>> PerformActionOnRide(ApiRide ride, ApiRideAction rideAction) =>
-            Call(() => ApiClient.Instance.GetAsync("api/MobileLogistics/PerformAction?rideId=" + ride.Id + "&actionId=" + rideAction.Id), response => response.Content.ReadAsAsync<bool>());
+            Call(() => Get<bool>("api/MobileLogistics/PerformAction?rideId=" + ride.Id + "&actionId=" + rideAction.Id));
 
-        private static async Task<ApiResult<T>> Call<T>(Func<Task<HttpResponseMessage>> request, Func<HttpResponseMessage, Task<T>> read)
+        /// <summary>
+        /// An error status throws, as an unreachable server does.
+        /// </summary>
+        private static async Task<T> Get<T>(string path)
         {
-            try
-            {
-                var response = await request();
-                if (!response.IsSuccessStatusCode)
-                    return new ApiResult<T>();
-                return new ApiResult<T> { Success = true, Object = await read(response) };
-            }
-            catch (HttpRequestException)
-            {
-                return new ApiResult<T>();
-            }
+            var response = await ApiClient.Instance.GetAsync(path);
+            return await response.EnsureSuccessStatusCode().Content.ReadAsAsync<T>();
         }
 
         private static async Task<ApiResult<T>> Call<T>(Func<Task<T>> request)
