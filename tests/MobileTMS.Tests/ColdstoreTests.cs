@@ -1,5 +1,4 @@
 using System.Text.RegularExpressions;
-using SQLite;
 using Xunit;
 using static MobileTMS.Tests.Phone;
 
@@ -21,8 +20,7 @@ namespace MobileTMS.Tests
             Assert.Matches("picker userPicker \\[.*piet.*\\] \"\" \\(focused\\)", output);
             Assert.StartsWith("== ColdstoreMainPage ==", Shown(output));
 
-            Action clearUsers = () => new SQLiteConnection(Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "MobileTMS.db3")).Execute("DELETE FROM User");
-            output = Run("tap coldstore", "pick userPicker piet", clearUsers, "tap login");
+            output = Run("tap coldstore", "pick userPicker piet", (Action)NewDevice, "tap login");
             Assert.Contains("[alert] Gebruikersfout: Geen gebruiker gevonden", output);
             Assert.StartsWith("== LoginPage ==", Shown(output));
         }

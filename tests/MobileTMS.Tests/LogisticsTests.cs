@@ -33,20 +33,23 @@ namespace MobileTMS.Tests
         [Fact]
         public void MainPageSavesTodaysRideAndOpensItsPages()
         {
-            var output = Run([.. Login("jan", "welkom01"), "tap rides", "tap back", "tap leaves", "tap back", "tap photo", "tap backButton", "tap logoff"]);
-            Assert.Equal(new[] { "LogisticsMainPage", "RidesPage", "LogisticsMainPage", "LeavesPage", "LogisticsMainPage", "ColdstorePhotoPage", "LogisticsMainPage", "LoginPage" }, PagesShown(output).TakeLast(8));
-            Assert.Equal(string.Empty, Settings.Current.Password);
-
+            NewDevice();
+            Run(Login("jan", "welkom01"));
             Assert.Equal(1, App.Database.GetUser().RideId);
             Assert.Equal("Route Noord", App.Database.GetRides("jan").Single().RideDetailName);
             Assert.Equal("Zwolle", App.Database.GetRideDetails(3).Single().Name);
             var stored = new SQLiteConnection(Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "MobileTMS.db3"));
             Assert.Equal(new[] { 11, 12 }, stored.Table<RideAction>().Where(action => action.RideId == 1).Select(action => action.Id));
+
+            var output = Run([.. Login("jan", "welkom01"), "tap rides", "tap back", "tap leaves", "tap back", "tap photo", "tap backButton", "tap logoff"]);
+            Assert.Equal(new[] { "LogisticsMainPage", "RidesPage", "LogisticsMainPage", "LeavesPage", "LogisticsMainPage", "ColdstorePhotoPage", "LogisticsMainPage", "LoginPage" }, PagesShown(output).TakeLast(8));
+            Assert.Equal(string.Empty, Settings.Current.Password);
         }
 
         [Fact]
         public void RidesPageShowsTheNextToursOrClosesOnADateComment()
         {
+            NewDevice();
             var output = Run([.. Login("jan", "welkom01"), "tap rides", "tap #1", "tap back", "tap #2", "tap back", "tap #3"]);
             var dates = Regex.Matches(output, "label departure \"(.+)\"").Select(m => DateTime.ParseExact(m.Groups[1].Value, "dd-MM-yyyy HH:mm", null)).ToList();
             Assert.Equal(3, dates.Count);

@@ -1,5 +1,7 @@
 using System.Text.RegularExpressions;
+using SQLite;
 using Xunit;
+using Zalvalia.Mobile;
 using Zalvalia.Mobile.iOS;
 
 namespace MobileTMS.Tests
@@ -44,6 +46,17 @@ namespace MobileTMS.Tests
                     action();
                 return step as string;
             }
+        }
+
+        /// <summary>
+        /// Empties the app's local database (made on first use), as on a device where no one has logged in yet.
+        /// </summary>
+        public static void NewDevice()
+        {
+            App.Database.GetUsers();
+            using var database = new SQLiteConnection(Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "MobileTMS.db3"));
+            foreach (var table in new[] { "User", "Ride", "RideEntry", "RideAction" })
+                database.Execute("DELETE FROM " + table);
         }
 
         public static string[] Login(string user, string password) => new[] { "tap transport", "type username " + user, "type password " + password, "tap login" };

@@ -42,6 +42,7 @@ namespace MobileTMS.Pages.Logistics
                 {
                     var json = rideResponse.Content.ReadAsStringAsync().Result;
                     App.Database.SaveRide(json, user.Username);
+                    user = App.Database.GetUser(user.Username);
                 }
 
                 //get ride, ride entries and rideactions
