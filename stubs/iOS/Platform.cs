@@ -243,6 +243,15 @@ namespace Xamarin.Forms.Platform.iOS
             string text = words.Length > 2 ? words[2] : "";
             if (words[0] == "show")
                 return;
+            if (words[0] == "back")
+            {
+                // The navigation bar's back button: on a page pushed after the first, where the bar shows.
+                if (page?.Parent is NavigationPage navigation && NavigationPage.GetHasNavigationBar(page) && navigation.RootPage != page)
+                    navigation.PopAsync();
+                else
+                    Console.WriteLine("this page has no back button");
+                return;
+            }
             if (words[0] == "scan")
             {
                 var scanner = Visible(page).Select(item => item.Element).OfType<ZXingScannerView>().FirstOrDefault();
