@@ -45,8 +45,9 @@ namespace MobileTMS.Server
 
         IResult WithToken(HttpRequest request, Func<JsonObject, JsonNode> reply)
         {
-            // The pages send "Token <token>" or "Authorization  Token <token>": the token is the last word.
-            var token = request.Headers.Authorization.ToString().Split(' ').Last();
+            // The pages send "Token <token>".
+            var header = request.Headers.Authorization.ToString().Split(' ');
+            var token = header.Length == 2 && header[0] == "Token" ? header[1] : "";
             return tokens.TryGetValue(token, out var name) ? Found(reply(User(name))) : Results.Unauthorized();
         }
 

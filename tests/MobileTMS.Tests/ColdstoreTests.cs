@@ -1,4 +1,5 @@
 using System.Text.RegularExpressions;
+using Xamarin.Forms;
 using Xunit;
 using static MobileTMS.Tests.Phone;
 
@@ -19,6 +20,11 @@ namespace MobileTMS.Tests
             var output = Run([.. Login("piet", "welkom02"), "tap back", "tap back", "tap coldstore", "tap login", "pick userPicker piet", "tap login"]);
             Assert.Matches("picker userPicker \\[.*piet.*\\] \"\" \\(focused\\)", output);
             Assert.StartsWith("== ColdstoreMainPage ==", Shown(output));
+
+            output = Run("tap coldstore", "pick userPicker piet", Offline, "tap login");
+            Assert.Contains("[alert] Inloggen mislukt: Gebruikersnaam of wachtwoord onjuist.", output);
+            Assert.StartsWith("== ColdstoreLoginPage ==", Shown(output));
+            Assert.True(((NavigationPage)Application.Current.MainPage).CurrentPage.FindByName<View>("loginOverlay").IsVisible);
 
             output = Run("tap coldstore", "pick userPicker piet", (Action)NewDevice, "tap login");
             Assert.Contains("[alert] Gebruikersfout: Geen gebruiker gevonden", output);

@@ -44,6 +44,9 @@ namespace MobileTMS.Tests
             var output = Run([.. Login("jan", "welkom01"), "tap rides", "tap back", "tap leaves", "tap back", "tap photo", "tap backButton", "tap logoff"]);
             Assert.Equal(new[] { "LogisticsMainPage", "RidesPage", "LogisticsMainPage", "LeavesPage", "LogisticsMainPage", "ColdstorePhotoPage", "LogisticsMainPage", "LoginPage" }, PagesShown(output).TakeLast(8));
             Assert.Equal(string.Empty, Settings.Current.Password);
+
+            Assert.StartsWith("== LogisticsMainPage ==", Shown(Run([.. Login("jan", "welkom01"), "tap rides", Offline, "tap back"])));
+            Assert.Equal("Route Noord", App.Database.GetRides("jan").Single().RideDetailName);
         }
 
         [Fact]
@@ -58,8 +61,8 @@ namespace MobileTMS.Tests
 
             Assert.Single(Regex.Matches(Shown(Run([.. Login("piet", "welkom02"), "tap rides"])), "tappable"));
 
-            output = Run([.. Login("kees", "welkom03"), "tap rides"]);
-            Assert.Contains("[alert] Geen rondjes voor vandaag", output);
+            output = Run([.. Login("kees", "welkom03"), Offline, "tap rides", "tap rides"]);
+            Assert.Equal(2, Regex.Matches(output, "\\[alert\\] Geen rondjes voor vandaag").Count);
             Assert.StartsWith("== LogisticsMainPage ==", Shown(output));
         }
 

@@ -26,8 +26,23 @@ namespace MobileTMS.Tests
             {
                 Console.SetIn(input);
                 Console.SetOut(console);
+                Connect(server);
             }
             return output.ToString();
+        }
+
+        /// <summary>
+        /// A step that takes the device off the network until the run ends: the app's address points at a closed port.
+        /// </summary>
+        public static readonly Action Offline = () => Connect("http://127.0.0.1:1/");
+
+        static readonly string server = Environment.GetEnvironmentVariable("MOBILETMS_SERVER");
+
+        static void Connect(string server)
+        {
+            Environment.SetEnvironmentVariable("MOBILETMS_SERVER", server);
+            MobileTMS.Api.Coldstore.ApiClient.Disconnect();
+            MobileTMS.Api.Logistics.ApiClient.Disconnect();
         }
 
         /// <summary>

@@ -75,7 +75,7 @@ namespace MobileTMS.Api.Coldstore
     {
         public static string ServerAddress
         {
-            get => Environment.GetEnvironmentVariable("MOBILETMS_SERVER") ?? "http://10.1.1.13:441/";
+            get => Environment.GetEnvironmentVariable("MOBILETMS_SERVER") ?? "https://10.1.1.13:441/";
 
         }
 

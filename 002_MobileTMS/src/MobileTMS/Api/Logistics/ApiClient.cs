@@ -76,7 +76,7 @@ namespace MobileTMS.Api.Logistics
     {
         public static string ServerAddress
         {
-            get => Environment.GetEnvironmentVariable("MOBILETMS_SERVER") ?? "http://203.0.113.10:443/";
+            get => Environment.GetEnvironmentVariable("MOBILETMS_SERVER") ?? "https://203.0.113.10:443/";
         }
 
         public static string Version

@@ -25,7 +25,7 @@ namespace MobileTMS.Pages.Coldstore
             base.OnAppearing();
         }
 
-        private void Handle_Clicked(object sender, EventArgs e)
+        private async void Handle_Clicked(object sender, EventArgs e)
         {
             // a user must be selected
             if (userPicker.SelectedIndex == -1)
@@ -46,11 +46,10 @@ namespace MobileTMS.Pages.Coldstore
                 return;
             }
 
-            // login the user
-            Task.Run(async () => { await App.RestService.LoginUser((string)userPicker.SelectedItem, user.Password, "ColdstoreActionLink", true); });
-
-            // send user to next page
-            loginOverlay.IsVisible = false;
+            // login the user; a failed login alerts and keeps the overlay
+            if (await App.RestService.LoginUser((string)userPicker.SelectedItem, user.Password, "ColdstoreActionLink", true))
+                // send user to next page
+                loginOverlay.IsVisible = false;
         }
 
         private void back_Clicked(object sender, EventArgs e)

@@ -26,46 +26,53 @@ namespace MobileTMS.Pages.Logistics
         {
             User user = App.Database.GetUser();
 
-            using (HttpClient client = new HttpClient())
+            try
             {
-                client.BaseAddress = new Uri(APISettings.BaseURL);
-                client.DefaultRequestHeaders.Accept.Clear();
-                // Uses the "Token" scheme with the stored access token; assumes GetUser returns a
-                // user, since a null user throws here.
-                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Token", user.Access_Token);
-
-                //get todayride for current user
-                var rideResponse = await client.GetAsync("api/rides/today");
-                // A failed request leaves the previously stored ride in place rather than clearing
-                // it.
-                if (rideResponse.IsSuccessStatusCode)
+                using (HttpClient client = new HttpClient())
                 {
-                    var json = rideResponse.Content.ReadAsStringAsync().Result;
-                    App.Database.SaveRide(json, user.Username);
-                    user = App.Database.GetUser(user.Username);
-                }
+                    client.BaseAddress = new Uri(APISettings.BaseURL);
+                    client.DefaultRequestHeaders.Accept.Clear();
+                    // Uses the "Token" scheme with the stored access token; assumes GetUser returns a
+                    // user, since a null user throws here.
+                    client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Token", user.Access_Token);
 
-                //get ride, ride entries and rideactions
-                if (user.RideId != null)
-                {
-                    // Entries and actions are requested in parallel and awaited together; if
-                    // either request throws, WhenAll rethrows and neither response is stored.
-                    var t = client.GetAsync("api/rides/GetRideEntries/" + user.RideId);
-                    var t2 = client.GetAsync("api/ride/GetRideActions/" + user.RideId);
-                    await Task.WhenAll(t, t2);
-                    var entriesResponse = t.Result;
-                    if (entriesResponse.IsSuccessStatusCode)
+                    //get todayride for current user
+                    var rideResponse = await client.GetAsync("api/rides/today");
+                    // A failed request leaves the previously stored ride in place rather than clearing
+                    // it.
+                    if (rideResponse.IsSuccessStatusCode)
                     {
-                        var json = entriesResponse.Content.ReadAsStringAsync().Result;
-                        App.Database.SaveRideEntries(json, (int)user.RideId, user.Username);
+                        var json = rideResponse.Content.ReadAsStringAsync().Result;
+                        App.Database.SaveRide(json, user.Username);
+                        user = App.Database.GetUser(user.Username);
                     }
-                    var rideActionsResponse = t2.Result;
-                    if (rideActionsResponse.IsSuccessStatusCode)
+
+                    //get ride, ride entries and rideactions
+                    if (user.RideId != null)
                     {
-                        var json = rideActionsResponse.Content.ReadAsStringAsync().Result;
-                        App.Database.SaveRideActions(json, (int)user.RideId);
+                        // Entries and actions are requested in parallel and awaited together; if
+                        // either request throws, WhenAll rethrows and neither response is stored.
+                        var t = client.GetAsync("api/rides/GetRideEntries/" + user.RideId);
+                        var t2 = client.GetAsync("api/ride/GetRideActions/" + user.RideId);
+                        await Task.WhenAll(t, t2);
+                        var entriesResponse = t.Result;
+                        if (entriesResponse.IsSuccessStatusCode)
+                        {
+                            var json = entriesResponse.Content.ReadAsStringAsync().Result;
+                            App.Database.SaveRideEntries(json, (int)user.RideId, user.Username);
+                        }
+                        var rideActionsResponse = t2.Result;
+                        if (rideActionsResponse.IsSuccessStatusCode)
+                        {
+                            var json = rideActionsResponse.Content.ReadAsStringAsync().Result;
+                            App.Database.SaveRideActions(json, (int)user.RideId);
+                        }
                     }
                 }
+            }
+            catch (HttpRequestException)
+            {
+                // Without a connection the stored ride stays in place, as after a failed request.
             }
 
             // Don't forget to keep the base functionality.

@@ -36,7 +36,7 @@ namespace MobileTMS.Pages.Logistics
                 HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, "api/leaverequests");
 
                 // Add our credentials
-                requestMessage.Headers.Authorization = new AuthenticationHeaderValue("Authorization", " " + "Token " + user.Access_Token);
+                requestMessage.Headers.Authorization = new AuthenticationHeaderValue("Token", user.Access_Token);
 
                 // Add our custom headers
                 requestMessage.Headers.Add("Username", user.Username);

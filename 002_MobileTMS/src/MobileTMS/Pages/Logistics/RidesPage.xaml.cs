@@ -24,11 +24,11 @@ namespace MobileTMS.Pages.Logistics
             User user = App.Database.GetUser();
 
             // SingleOrDefault throws when more than one ride is stored for the user and returns
-            // null when none is, and null throws on the Status check below.
+            // null when none is.
             var tr = App.Database.GetRides(user.Username).SingleOrDefault();
 
             // set the next tour
-            if (tr.Status.Equals("Opgehaald"))
+            if (tr != null && tr.Status.Equals("Opgehaald"))
             {
                 DateTime scheduledDate = DateTime.Now;
 
@@ -46,11 +46,12 @@ namespace MobileTMS.Pages.Logistics
                 return;
             }
 
-            // Any text in Date_Comment marks the ride as unusable: it is deleted locally and the
-            // page is closed.
-            if (tr.Date_Comment.Count() > 0)
+            // Without a ride, or with any text in Date_Comment that marks the ride as unusable (it is
+            // deleted locally), the page is closed.
+            if (tr == null || tr.Date_Comment.Count() > 0)
             {
-                App.Database.DeleteRide(tr.Id);
+                if (tr != null)
+                    App.Database.DeleteRide(tr.Id);
 
                 // Show an Alert if the user does not have a ride or that ride is corrupt
                 UserDialogs.Instance.Alert("Voor vandaag heeft u geen rondjes. Dit aan uw leidinggevende gemeld. Mocht dit een vergissing zijn probeer het opnieuw of meld het aan u leidinggevende.", title: "Geen rondjes voor vandaag", okText: "OK");

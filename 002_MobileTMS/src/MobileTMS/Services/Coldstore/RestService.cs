@@ -1,7 +1,9 @@
+using System.Net.Http;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using MobileTMS.Pages.Coldstore;
 using SYTEVIO.Api;
+using SYTEVIO.ApiModels;
 using Xamarin.Forms;
 
 namespace MobileTMS.Services.Coldstore
@@ -10,11 +12,19 @@ namespace MobileTMS.Services.Coldstore
     {
         /// <summary>
         /// Logs the user in on the cold store server. On success, and when asked to, opens the page the link names
-        /// ("ColdstoreActionLink": the cold store main page); a failed login alerts.
+        /// ("ColdstoreActionLink": the cold store main page); a failed login, or one that cannot reach the server,
+        /// alerts.
         /// </summary>
         public async Task<bool> LoginUser(string username, string password, string link, bool open)
         {
-            var result = await SessionService.Authenticate(username, password);
+            ApiAuthenticationResult result = null;
+            try
+            {
+                result = await SessionService.Authenticate(username, password);
+            }
+            catch (HttpRequestException)
+            {
+            }
             bool success = result?.Token != null;
             Device.BeginInvokeOnMainThread(async () =>
             {
