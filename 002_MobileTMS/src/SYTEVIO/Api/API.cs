@@ -53,7 +53,7 @@ namespace SYTEVIO.Api
             return await response.EnsureSuccessStatusCode().Content.ReadAsAsync<T>();
         }
 
-        private static async Task<ApiResult<T>> Call<T>(Func<Task<T>> request)
+        internal static async Task<ApiResult<T>> Call<T>(Func<Task<T>> request)
         {
             try
             {

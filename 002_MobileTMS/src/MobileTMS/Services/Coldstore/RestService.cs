@@ -1,9 +1,7 @@
-using System.Net.Http;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using MobileTMS.Pages.Coldstore;
 using SYTEVIO.Api;
-using SYTEVIO.ApiModels;
 using Xamarin.Forms;
 
 namespace MobileTMS.Services.Coldstore
@@ -17,14 +15,7 @@ namespace MobileTMS.Services.Coldstore
         /// </summary>
         public async Task<bool> LoginUser(string username, string password, string link, bool open)
         {
-            ApiAuthenticationResult result = null;
-            try
-            {
-                result = await SessionService.Authenticate(username, password);
-            }
-            catch (HttpRequestException)
-            {
-            }
+            var result = (await API.Call(() => SessionService.Authenticate(username, password))).Object;
             bool success = result?.Token != null;
             Device.BeginInvokeOnMainThread(async () =>
             {
