@@ -58,12 +58,12 @@ namespace SYTEVIO.ApiModels
         {
             get
             {
-                string[] Orders = _Cities.Split('#');
+                string[] cities = _Cities.Split('#');
                 // A trailing '#' leaves an empty last element, so the one before it is taken; "A#"
                 // gives "A" and "#" gives "".
-                if (Orders.Length > 1 && Orders[Orders.Length-1]=="")
-                    return Orders[Orders.Length - 2];
-                return Orders[Orders.Length - 1];
+                if (cities.Length > 1 && cities[cities.Length-1]=="")
+                    return cities[cities.Length - 2];
+                return cities[cities.Length - 1];
             }
         }
 

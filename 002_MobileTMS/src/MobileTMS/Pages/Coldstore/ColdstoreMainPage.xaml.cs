@@ -97,11 +97,11 @@ namespace MobileTMS.Pages.Coldstore
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void OnLogoffRequested(global::Xamarin.Forms.Button sender2, global::System.EventArgs e2)
+		private void OnLogoffRequested(global::Xamarin.Forms.Button sender, global::System.EventArgs e)
 		{
 			// The sender is typed as Button here but is passed on as object, so logoff_Clicked
 			// accepts any sender.
-			this.logoff_Clicked(sender2, e2);
+			this.logoff_Clicked(sender, e);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -113,10 +113,10 @@ namespace MobileTMS.Pages.Coldstore
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void OnPhotoRequested(object sender2, global::System.EventArgs e2)
+		private void OnPhotoRequested(object sender, global::System.EventArgs e)
 		{
 			// Sends the photo request through the same handler as the photo button.
-			this.photo_Clicked(sender2, e2);
+			this.photo_Clicked(sender, e);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

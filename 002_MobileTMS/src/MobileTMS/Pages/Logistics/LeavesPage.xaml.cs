@@ -26,11 +26,11 @@ namespace MobileTMS.Pages.Logistics
 			hoursList.IsVisible = false;
 
 			// Both requests start before either is awaited, so they run at the same time.
-			Task<ApiResult<SYTEVIO.ApiModels.ApiDriverLeaveInfo>> tasqL = API.GetLeaveInfo();
-			Task<ApiResult<SYTEVIO.ApiModels.ApiDriverLeaveHour[]>> tasqLH = API.GetLeaveInfoHours();
+			Task<ApiResult<SYTEVIO.ApiModels.ApiDriverLeaveInfo>> leaveInfoTask = API.GetLeaveInfo();
+			Task<ApiResult<SYTEVIO.ApiModels.ApiDriverLeaveHour[]>> leaveHoursTask = API.GetLeaveInfoHours();
 
 			// A null task is treated as having no internet connection.
-			if (tasqL == null || tasqLH == null)
+			if (leaveInfoTask == null || leaveHoursTask == null)
 			{
 				await UserDialogs.Instance.AlertAsync("Verlof", I18N.Message("title.internet"), "OK");
 				busyIndicator.IsVisible = false;
@@ -39,8 +39,8 @@ namespace MobileTMS.Pages.Logistics
 				return;
 			}
 
-			var request = await tasqL;
-			var requestHours = await tasqLH;
+			var request = await leaveInfoTask;
+			var requestHours = await leaveHoursTask;
 
 			// The leave info decides success; the hours list is filled only when its own request
 			// also succeeds, and otherwise stays empty but visible.

@@ -52,16 +52,16 @@ namespace MobileTMS.Pages.Logistics
                     {
                         // Entries and actions are requested in parallel and awaited together; if
                         // either request throws, WhenAll rethrows and neither response is stored.
-                        var t = client.GetAsync("api/rides/GetRideEntries/" + user.RideId);
-                        var t2 = client.GetAsync("api/ride/GetRideActions/" + user.RideId);
-                        await Task.WhenAll(t, t2);
-                        var entriesResponse = t.Result;
+                        var entriesTask = client.GetAsync("api/rides/GetRideEntries/" + user.RideId);
+                        var actionsTask = client.GetAsync("api/ride/GetRideActions/" + user.RideId);
+                        await Task.WhenAll(entriesTask, actionsTask);
+                        var entriesResponse = entriesTask.Result;
                         if (entriesResponse.IsSuccessStatusCode)
                         {
                             var json = entriesResponse.Content.ReadAsStringAsync().Result;
                             App.Database.SaveRideEntries(json, (int)user.RideId, user.Username);
                         }
-                        var rideActionsResponse = t2.Result;
+                        var rideActionsResponse = actionsTask.Result;
                         if (rideActionsResponse.IsSuccessStatusCode)
                         {
                             var json = rideActionsResponse.Content.ReadAsStringAsync().Result;
