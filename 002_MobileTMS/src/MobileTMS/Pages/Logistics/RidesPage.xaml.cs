@@ -172,7 +172,7 @@ namespace MobileTMS.Pages.Logistics
             tour.Children.Add(rightHorizontalLine, 5, 1);
 
             // Add the event to the stackview
-            rides.FindByName<StackLayout>("rides").Children.Add(tour);
+            rides.Children.Add(tour);
         }
 
         private void back_Clicked(object sender, EventArgs e)

@@ -35,8 +35,7 @@ namespace MobileTMS.Views.Logistics
                 if (value.Stage != null)
                 {
 					// DateTime.MinValue marks an Eta that was never set, which shows as blank.
-					DateTime fromNull = DateTime.MinValue;
-                    eta.Text = value.Stage.Eta != fromNull ? value.Stage.Eta.ToString("dd-MM-yyyy HH:mm") : "";
+                    eta.Text = value.Stage.Eta != DateTime.MinValue ? value.Stage.Eta.ToString("dd-MM-yyyy HH:mm") : "";
 					reference.Text = value.Stage.Number != null ? value.Stage.Number : "";
                 }
                 else
